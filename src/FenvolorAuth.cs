@@ -23,11 +23,11 @@ namespace Fenvolor
         {
             get
             {
-                // The host is worked out once from the fixed address and cached, so later reads
-                // skip the Uri parse.
+                // The host is worked out once from the API's address setting and cached, so later
+                // reads skip the Uri parse.
                 if (string.IsNullOrEmpty(_apiDomain))
                 {
-                    _apiDomain = new Uri("https://api.sportsnetwork.example/liveid/xsplit/").Host;
+                    _apiDomain = new Uri(Api.BaseUrl).Host;
                 }
 
                 return _apiDomain;
