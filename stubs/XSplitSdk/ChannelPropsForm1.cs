@@ -23,7 +23,7 @@ namespace SplitMediaLabs.StreamingSdk
         public Button btnOK = new Button(), btnCancel = new Button(), btnDeleteChannel = new Button(),
             btnBwTest = new Button(), btnConfigure = new Button();
         public PictureBox pictureBox1 = new PictureBox(), pictureBox2 = new PictureBox(), pbMultitrack = new PictureBox();
-        public LinkLabel lnkSignUpHere = new LinkLabel();
+        public LinkLabel lnkSignUpHere = new LinkLabel { AutoSize = true };
         public Panel pnlBwTest = new Panel(), pnlNConfigure = new Panel(), pnlNExtra = new Panel(), pnlNBuffer = new Panel(),
             pnlNResolution = new Panel(), pnlNPreset = new Panel(), pnlNMaxKeyint = new Panel(), pnlNQuality = new Panel(),
             pnlStrictCBR = new Panel(), pnlNFPS = new Panel(), pnlMainBorder = new Panel(), pnlLogin = new Panel();
@@ -38,9 +38,9 @@ namespace SplitMediaLabs.StreamingSdk
         protected ChannelPropsForm1()
         {
             Place(this, pictureBox1, 2, 12, 64);
-            Place(this, pnlBwTest, 423, 65, 95);
-            Place(pnlBwTest, btnBwTest, 0, 0, 95, "Test bandwidth");
             Place(this, grpChannelCustom, 71, 11, 525).Height = 92;
+            Place(grpChannelCustom, pnlBwTest, 423, 65, 95).Height = 23;
+            Place(pnlBwTest, btnBwTest, 0, 0, 95, "Test bandwidth");
             Place(grpChannelCustom, grpChannel, 3, 0, 519, "Channel").Height = 92;
             Place(grpChannel, pnlLogin, 5, 15, 500).Height = 26;
             Place(pnlLogin, new Label { Text = "Username" }, 0, 3, 60);
@@ -54,7 +54,7 @@ namespace SplitMediaLabs.StreamingSdk
             Place(this, grpVideoEncoding, 71, 106, 525, "Video encoding").Height = 84;
             Place(grpVideoEncoding, new Label { Text = "Max bitrate" }, 10, 23, 70);
             Place(grpVideoEncoding, numMaxBitrate2, 85, 20, 80);
-            Place(grpVideoEncoding, pnlNConfigure, 180, 18, 100);
+            Place(grpVideoEncoding, pnlNConfigure, 180, 18, 100).Height = 23;
             Place(pnlNConfigure, btnConfigure, 0, 0, 100, "Configure...");
             Place(this, grpAudioEncoding, 71, 192, 525, "Audio encoding").Height = 48;
             Place(grpAudioEncoding, cboAudioCodec, 10, 18, 120);
