@@ -27,13 +27,14 @@ namespace Fenvolor.ApiServer
             var listener = new HttpListener();
             listener.Prefixes.Add(prefix);
             listener.Start();
+            var channelPath = new Uri(prefix).AbsolutePath + "channel";
             new Thread(() =>
             {
                 while (listener.IsListening)
                 {
                     try
                     {
-                        Answer(listener.GetContext(), new Uri(prefix).AbsolutePath + "channel", accounts);
+                        Answer(listener.GetContext(), channelPath, accounts);
                     }
                     catch (HttpListenerException)
                     {
