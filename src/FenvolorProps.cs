@@ -142,10 +142,9 @@ namespace Fenvolor
             var allowedQualities = OAuth.AllowedQualities;
             var arr = new ArrayList(vec.cboQuality.Items);
 
-            // Filters only when the allowed list is non-empty and shorter than the offered list; 2
-            // allowed of 5 offered leaves at most those 2.
-            if (allowedQualities != null && allowedQualities.Count > 0
-                && allowedQualities.Count < arr.Count)
+            // Filters only when the allowed list is non-empty; 2 allowed of 5 offered leaves at most
+            // those 2.
+            if (allowedQualities != null && allowedQualities.Count > 0)
             {
                 foreach (string q in arr.ToArray())
                 {

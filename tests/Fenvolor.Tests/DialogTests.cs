@@ -45,6 +45,9 @@ namespace Fenvolor.Tests
                 Assert.Equal(new[] { "Low", "High" }, vec.Qualities());
                 Assert.Equal(6000, vec.numBuffer.Value);
                 Assert.Equal(6000, vec.numBuffer2.Value);
+
+                props.Auth().AllowedQualities = new[] { "Low", "Medium", "High", "Very High", "Ultra" };
+                Assert.Equal(new[] { "Low", "Medium", "High", "Very High" }, props.ConfigureEncoding().Qualities());
             }
         }
 
