@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 
 namespace Fenvolor
 {
-    using System.Collections;
     using Fenvolor.ApiBase;
-    using Fenvolor.Properties;
     using SplitMediaLabs.StreamingSdk;
 
     /// <summary>
@@ -77,9 +74,7 @@ namespace Fenvolor
                         // On a failed response the error is shown only when port 443 checks as
                         // open; with it closed, that check's own prompt stands in for the sign-in
                         // error.
-                        var result = ParentProps.CheckPort443Int(true);
-
-                        if (result)
+                        if (ParentProps.CheckPort443Int(true))
                         {
                             ShowError(res);
                         }
@@ -104,9 +99,7 @@ namespace Fenvolor
                 {
                     // An exception from the call leaves res null, so ShowError reports the generic
                     // API error; an exception after a failed response keeps that response.
-                    var result = ParentProps.CheckPort443Int(true);
-
-                    if (result)
+                    if (ParentProps.CheckPort443Int(true))
                     {
                         ShowError(res);
                     }
@@ -127,15 +120,12 @@ namespace Fenvolor
             rtmpUrl = Channel.RtmpUrl;
             streamName = Channel.StreamName;
             
-            var result = !string.IsNullOrEmpty(rtmpUrl) && !string.IsNullOrEmpty(streamName);
-            return result;
+            return !string.IsNullOrEmpty(rtmpUrl) && !string.IsNullOrEmpty(streamName);
         }
 
         public override bool GetRtmp(SplitMediaLabs.Xsplit.AddinFramework.StartStreamArgs streamArgs)
         {
-            var result = true;
-
-            result = base.GetRtmp(streamArgs);
+            var result = base.GetRtmp(streamArgs);
 
             if (result)
             {
