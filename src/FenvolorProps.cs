@@ -102,7 +102,7 @@ namespace Fenvolor
             // allow designer to load
             Refresh();
 
-            // allow the initial setttings to finish first
+            // allow the initial settings to finish first
             if (string.IsNullOrEmpty(this.SignUpLinkUrl))
             {
                 // Deferred so the sign-up link is filled only after the initial settings finish,
@@ -259,12 +259,12 @@ namespace Fenvolor
                 pictureBox1.Image.Dispose();
                 pictureBox1.Image = null; // prevent MainForm from disposing
             }
-        if (disposing && (components != null))
-        {
-            components.Dispose();
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
-        base.Dispose(disposing);
-    }
-    #endregion
+        #endregion
     }
 }
